@@ -254,8 +254,7 @@ public static class Procon2010Client
     }
     public static char[] putLeft()    //　left方向に置く
     {
-        // The console label differs from the method name; only the console output is affected.
-        Console.WriteLine("walkRputLeftight");
+        Console.WriteLine("putLeft");
         return target("pl");
     }
     public static char[] putRight()   //　right方向に置く

@@ -716,7 +716,7 @@ namespace プロコン_1戦目_altebex
             try
             {
                 // Writes a 17-row by 23-column item grid relative to (six, siy), followed by H,
-                // the start's offset inside the bounds, and C, a value derived from it. For
+                // the start's offset inside the bounds, and C, its mirror; on 2009 the two swap. For
                 // example, with six=40 and siy=42, the lines are H:10,8 and C:12,8. Any write
                 // error is swallowed.
                 using (StreamWriter sw = new StreamWriter("C:\\map.map"))
@@ -759,11 +759,10 @@ namespace プロコン_1戦目_altebex
                             sw.WriteLine("0");
                         }
                     }
-                    // Both branches write the same values.
                     if (number == 2009)
                     {
-                        sw.WriteLine("H:" + ((50 - six)).ToString() + "," + ((50 - siy)).ToString());
-                        sw.WriteLine("C:" + ((24 - ((50 - six) + 2))).ToString() + "," + ((18 - ((50 - siy) + 2))).ToString());
+                        sw.WriteLine("H:" + ((24 - ((50 - six) + 2))).ToString() + "," + ((18 - ((50 - siy) + 2))).ToString());
+                        sw.WriteLine("C:" + ((50 - six)).ToString() + "," + ((50 - siy)).ToString());
                     }
                     else
                     {
@@ -1146,7 +1145,7 @@ namespace プロコン_1戦目_altebex
             }
             if (count >= c)
             {
-                if (x_x == targetx)
+                if (x_x == targetx && y_y == targety)
                 {
                     if (y_y == targety)
                     {
@@ -1246,7 +1245,7 @@ namespace プロコン_1戦目_altebex
             }
             if (count >= c)
             {
-                if (x_x == targetx)
+                if (x_x == targetx && y_y == targety)
                 {
                     if (y_y == targety)
                     {
@@ -1292,7 +1291,7 @@ namespace プロコン_1戦目_altebex
             }
             if (count >= c)
             {
-                if (x_x == targetx)
+                if (x_x == targetx && y_y == targety)
                 {
                     if (y_y == targety)
                     {
@@ -1339,7 +1338,7 @@ namespace プロコン_1戦目_altebex
             }
             if (count >= c)
             {
-                if (x_x == targetx)
+                if (x_x == targetx && y_y == targety)
                 {
                     if (y_y == targety)
                     {
@@ -1388,7 +1387,7 @@ namespace プロコン_1戦目_altebex
             }
             if (count >= c)
             {
-                if (x_x == targetx)
+                if (x_x == targetx && y_y == targety)
                 {
                     if (y_y == targety)
                     {

@@ -1,0 +1,53 @@
+using System.Linq;
+using Xunit;
+
+// Both starts in corners, on ports 2009 and 2010, with an item near each.
+public class CornerMatch : Match
+{
+    public CornerMatch() : base(Field(8, "0,0", "22,16", "3,1,3", "19,15,3"), 2009)
+    {
+    }
+}
+
+// Jobs 3, 4 and 5: keep and show the map, export it, find the walls.
+public class MapTests : IClassFixture<CornerMatch>
+{
+    Match match;
+
+    public MapTests(CornerMatch match)
+    {
+        this.match = match;
+    }
+
+    [Fact]
+    public void ThePrintedMapShowsTheFieldEdgeAndASeenItem()
+    {
+        string edge = string.Concat(Enumerable.Repeat("# ", 27));   // the row above the field
+
+        Assert.Contains("\n" + edge + "\n", match.Output[0]);
+        Assert.Contains("@ ", match.Output[0]);
+    }
+
+    [Fact]
+    public void EachProgramExportsTheServedStartsAndASeenItem()
+    {
+        for (int p = 0; p < 2; p++)
+        {
+            string[] lines = match.Read(p, "C:\\map.map").Split('\n');
+            string[] row = lines[2 + (p == 0 ? 1 : 15)].Substring(2).Split(',');
+
+            Assert.Contains("H:22,16", lines);
+            Assert.Contains("C:0,0", lines);
+            Assert.Equal("3", row[p == 0 ? 3 : 19]);
+        }
+    }
+
+    [Fact]
+    public void FromTheTopLeftCornerTheProgramFindsBothWalls()
+    {
+        string[] bounds = match.Read(0, "C:\\yobi.txt").Split('\n');
+
+        Assert.Equal(new[] { "sl", "su" }, match.Turns(0).Take(2).Select(turn => turn[3]));
+        Assert.Equal(new[] { "50", "72", "72", "50", "66", "66" }, bounds.Take(6));
+    }
+}
