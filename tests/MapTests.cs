@@ -50,4 +50,14 @@ public class MapTests : IClassFixture<CornerMatch>
         Assert.Equal(new[] { "sl", "su" }, match.Turns(0).Take(2).Select(turn => turn[3]));
         Assert.Equal(new[] { "50", "72", "72", "50", "66", "66" }, bounds.Take(6));
     }
+
+    [Fact]
+    public void AWallSearchThatMeetsAnInteriorBlockMovesTheBoundButFixesNoWall()
+    {
+        Match match = new Match(Match.Field(3, "10,8", "20,8", "9,7,2", "9,8,2", "9,9,2"));
+
+        Assert.Equal("sl", match.Turns(0)[0][3]);
+        Assert.NotEqual("sl", match.Turns(0)[1][3]);    // the bound stands at the player now
+        Assert.Equal("0", match.Read(0, "C:\\yobi.txt").Split('\n')[0]);
+    }
 }

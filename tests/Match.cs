@@ -17,14 +17,11 @@ public class Match
     public string[] Dir = new string[2];
     public int[] Port = new int[2];             // index 0 acts first and starts on C:
 
-    // An open width x height field of T rounds with the starts C: and H: and cells "x,y,code".
+    // An open 23x17 field of T rounds with the starts C: and H: and the cells "x,y,code".
     public static string Field(int turns, string c, string h, params string[] cells)
     {
-        return Field(23, 17, turns, c, h, cells);
-    }
-
-    public static string Field(int width, int height, int turns, string c, string h, params string[] cells)
-    {
+        int width = 23;
+        int height = 17;
         char[,] field = new char[width, height];
         foreach (string cell in cells)
         {

@@ -1,0 +1,33 @@
+using System.Linq;
+using Xunit;
+
+// Jobs 8 and 9: attack the other player beside or diagonal; fight mode once a look sees it.
+public class AttackTests
+{
+    [Theory]
+    [InlineData("6,5", "5,5,0", "pr", true)]                // beside: put onto it and win
+    [InlineData("6,6", "5,6,3", "pd", false)]               // diagonal: onto the shared side with the item
+    [InlineData("6,5", "5,4,2 4,5,2 5,6,2", "wr", false)]   // three sides blocked: put would seal it in
+    public void ThePlayerOnTheFirstPortAttacksTheOtherPlayerNextToIt(string other, string cells, string command, bool wins)
+    {
+        Match match = new Match(Match.Field(3, "5,5", other, cells.Split(' ')));
+
+        Assert.Equal(command, match.Turns(0)[0][3]);
+        if (wins)
+        {
+            Assert.Contains("result: " + match.Port[0] + " wins (put onto " + match.Port[1] + ")", match.Log);
+        }
+    }
+
+    [Fact]
+    public void ALookThatSeesTheOtherPlayerKeepsThePlayerFromWalkingTowardIt()
+    {
+        // The first player's only way out leads right, toward the other player behind a wall.
+        string[] cells = Enumerable.Range(0, 17).Select(y => "10," + y + ",2").Concat(new[] { "7,8,2", "8,7,2", "8,9,2" }).ToArray();
+        Match match = new Match(Match.Field(8, "8,8", "11,8", cells));
+
+        Assert.Contains("敵さんがLookにひっかかった", match.Output[0]);
+        Assert.Contains(match.Turns(0), turn => turn[3] == "lr");
+        Assert.DoesNotContain(match.Turns(0), turn => turn[3] == "wr");
+    }
+}
