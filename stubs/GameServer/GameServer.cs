@@ -142,7 +142,6 @@ public static class GameServer
         int ty = py[p] + dy;
 
         view = Around(p, px[p], py[p]);
-        string result = null;
         if (dx == 0 && dy == 0)
         {
             return Win(q, ports[p] + " sent a bad command");
@@ -173,7 +172,6 @@ public static class GameServer
             {
                 field[tx, ty] = '2';
             }
-            view = Around(p, px[p], py[p]);
         }
         else if (command[0] == 'l')
         {
@@ -194,13 +192,13 @@ public static class GameServer
 
         if (Enclosed(p))
         {
-            result = Win(q, ports[p] + " is enclosed");
+            return Win(q, ports[p] + " is enclosed");
         }
-        else if (Enclosed(q))
+        if (Enclosed(q))
         {
-            result = Win(p, ports[q] + " is enclosed");
+            return Win(p, ports[q] + " is enclosed");
         }
-        return result;
+        return null;
     }
 
     static string Win(int p, string reason)
