@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.IO;
 using Xunit;
 
 // Jobs 1 and 2: join a match, play it to the end and stop with the game.
@@ -21,7 +23,7 @@ public class MatchTests
     [Fact]
     public void ANonNumericPortEndsTheProgramBeforeItConnects()
     {
-        System.Diagnostics.Process program = Match.Program(System.IO.Directory.CreateTempSubdirectory().FullName, "abc\n127.0.0.1\n");
+        Process program = Match.Program(Directory.CreateTempSubdirectory().FullName, "abc\n127.0.0.1\n");
         string output = program.StandardOutput.ReadToEnd();
 
         Assert.NotEqual(0, Match.Finish(program));

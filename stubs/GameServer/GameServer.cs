@@ -113,14 +113,8 @@ public static class GameServer
 
         if (result == null && round == turns && p == 1)
         {
-            if (items[0] == items[1])
-            {
-                result = "result: draw (items " + items[0] + "-" + items[1] + ")";
-            }
-            else
-            {
-                result = Win(items[0] > items[1] ? 0 : 1, "items " + items[0] + "-" + items[1]);
-            }
+            string score = "items " + items[0] + "-" + items[1];
+            result = items[0] == items[1] ? "result: draw (" + score + ")" : Win(items[0] > items[1] ? 0 : 1, score);
         }
         Send(p, (result == null ? "1" : "0") + view);
         readers[p].ReadLine();
