@@ -30,4 +30,27 @@ public class AttackTests
         Assert.Contains(match.Turns(0), turn => turn[3] == "lr");
         Assert.DoesNotContain(match.Turns(0), turn => turn[3] == "wr");
     }
+
+    [Fact]
+    public void InAFightThePlayerStillFindsAPathAwayFromTheOtherPlayer()
+    {
+        // The first look, to the left, sees the other player behind a wall; the item lies right.
+        string[] cells = Enumerable.Range(0, 17).Select(y => "10," + y + ",2").Append("15,8,3").ToArray();
+        Match match = new Match(Match.Field(8, "12,8", "9,8", cells));
+
+        Assert.Equal("ll", match.Turns(0)[0][3]);
+        Assert.Equal("1", match.Turns(0)[7][6]);
+    }
+
+    [Fact]
+    public void WithTheFieldKnownAndTheOtherPlayerStuckOnADiagonalEveryTurnStillActs()
+    {
+        // Both are shut in; nine blocks right of and below the first player fix both bounds.
+        string[] cells = Enumerable.Range(2, 9).SelectMany(i => new[] { i + ",1,2", "1," + i + ",2" })
+            .Concat(new[] { "0,1,2", "2,0,2", "2,2,2", "0,2,2" }).ToArray();
+        Match match = new Match(Match.Field(12, "1,1", "0,0", cells));
+
+        Assert.Equal("sd", match.Turns(0)[1][3]);
+        Assert.DoesNotContain("Program Error", match.Output[0]);
+    }
 }

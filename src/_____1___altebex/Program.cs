@@ -950,8 +950,8 @@ namespace プロコン_1戦目_altebex
 
         /// <summary>
         /// Breadth distances by repeated relaxation: two sweeps outward from the player, then full
-        /// forward and backward sweeps until nothing changes. During a fight the edge that enters
-        /// from the enemy direction is skipped, so paths never step that way.
+        /// forward and backward sweeps until nothing changes. During a fight every step toward
+        /// the enemy direction is skipped, as in func, so paths never step that way.
         /// </summary>
         static void searching()//ダイクストラ法なしの全地点最短距離
         {
@@ -999,7 +999,7 @@ namespace プロコン_1戦目_altebex
 
                         if (search_map[i, j] != 1000)
                         {
-                            if (!(infight && vshoukou == 4))
+                            if (!(infight && vshoukou == 6))
                             {
                                 if (search_map[i - 1, j] + 1 < search_map[i, j])
                                 {
@@ -1031,7 +1031,7 @@ namespace プロコン_1戦目_altebex
                     {
                         if (search_map[i, j] != 1000)
                         {
-                            if (!(infight && vshoukou == 6))
+                            if (!(infight && vshoukou == 4))
                             {
                                 if (search_map[i + 1, j] + 1 < search_map[i, j])
                                 {
@@ -1076,7 +1076,7 @@ namespace プロコン_1戦目_altebex
 
                             if (search_map[i, j] != 1000)
                             {
-                                if (!(infight && vshoukou == 4))
+                                if (!(infight && vshoukou == 6))
                                 {
                                     if (search_map[i - 1, j] + 1 < search_map[i, j])
                                     {
@@ -1111,7 +1111,7 @@ namespace プロコン_1戦目_altebex
                         {
                             if (search_map[i, j] != 1000)
                             {
-                                if (!(infight && vshoukou == 6))
+                                if (!(infight && vshoukou == 4))
                                 {
                                     if (search_map[i + 1, j] + 1 < search_map[i, j])
                                     {
@@ -2027,6 +2027,13 @@ namespace プロコン_1戦目_altebex
                         count++;
                     }
                 }
+            }
+
+            // Any other i sends no look, so value still holds the old view and the fight stays as
+            // it was.
+            if (flg)
+            {
+                return;
             }
 
             // The direction of the last look that saw the enemy becomes the direction the player
