@@ -65,9 +65,11 @@ public static class Procon2010Client
 
             i = 0;
             // Reads repeat until a single read returns at least 12 bytes; shorter reads are thrown
-            // away. Bytes past the count keep what the previous read left in the 30-byte buffer.
+            // away. The 30-byte buffer is cleared first, so bytes past the count are zero and an
+            // earlier, longer reply leaves nothing behind.
             while (i < 12)
             {
+                Array.Clear(bytes, 0, bytes.Length);
                 i = stream.Read(bytes, 0, bytes.Length);
                 data = Encoding.Default.GetChars(bytes);
             }
@@ -85,7 +87,7 @@ public static class Procon2010Client
             char[] config = new char[10];
             int pos = 29;
             // This scans back from the end over zero chars to the last received char. If data is
-            // shorter than 30 or holds no zero at the end, pos starts on real text; an all-zero
+            // shorter than 30 or the read filled all 30 bytes, pos starts on real text; an all-zero
             // buffer runs pos below 0 and throws.
             for (; data[pos] == 0; pos--)
             {
