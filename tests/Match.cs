@@ -91,7 +91,7 @@ public class Match
     // Starts the program in dir and types input at its prompts.
     public static Process Program(string dir, string input)
     {
-        Process process = Start(dir, "_____1___altebex.dll");
+        Process process = Start(dir, "プロコン_1戦目_altebex.dll");
         process.StandardInput.Write(input);
         process.StandardInput.Close();
         return process;
