@@ -198,7 +198,7 @@ namespace プロコン_1戦目_altebex
 
             Console.WriteLine("ポートを入力してください");
             // int.Parse throws on non-numeric input, which ends the program before it connects.
-            number = (int)int.Parse(Console.ReadLine());
+            number = int.Parse(Console.ReadLine());
             Console.WriteLine("IPを入力してください");
             ip = Console.ReadLine();
 
@@ -2060,8 +2060,6 @@ namespace プロコン_1戦目_altebex
 
 
 
-            char stamp = brock;
-
             if (!flg)//行動停止
             {
                 return;
@@ -2098,14 +2096,14 @@ namespace プロコン_1戦目_altebex
                         {
                             if (map[a, b] == Unconfirmed)
                             {
-                                map[a, b] = stamp;
+                                map[a, b] = brock;
                             }
                         }
                         for (int c = y + 17; c < 100; c++)
                         {
                             if (map[a, c] == Unconfirmed)
                             {
-                                map[a, c] = stamp;
+                                map[a, c] = brock;
                             }
                         }
                     }
@@ -2142,14 +2140,14 @@ namespace プロコン_1戦目_altebex
                         {
                             if (map[b, a] == Unconfirmed)
                             {
-                                map[b, a] = stamp;
+                                map[b, a] = brock;
                             }
                         }
                         for (int c = x + 23; c < 100; c++)
                         {
                             if (map[c, a] == Unconfirmed)
                             {
-                                map[c, a] = stamp;
+                                map[c, a] = brock;
                             }
                         }
                     }
@@ -2185,14 +2183,14 @@ namespace プロコン_1戦目_altebex
                         {
                             if (map[b, a] == Unconfirmed)
                             {
-                                map[b, a] = stamp;
+                                map[b, a] = brock;
                             }
                         }
                         for (int c = 0; c < x - 22; c++)
                         {
                             if (map[c, a] == Unconfirmed)
                             {
-                                map[c, a] = stamp;
+                                map[c, a] = brock;
                             }
                         }
                     }
@@ -2228,14 +2226,14 @@ namespace プロコン_1戦目_altebex
                         {
                             if (map[a, b] == Unconfirmed)
                             {
-                                map[a, b] = stamp;
+                                map[a, b] = brock;
                             }
                         }
                         for (int c = 0; c < y - 16; c++)
                         {
                             if (map[a, c] == Unconfirmed)
                             {
-                                map[a, c] = stamp;
+                                map[a, c] = brock;
                             }
                         }
                     }
