@@ -761,13 +761,13 @@ namespace プロコン_1戦目_altebex
                     }
                     if (number == 2009)
                     {
-                        sw.WriteLine("H:" + ((24 - ((50 - six) + 2))).ToString() + "," + ((18 - ((50 - siy) + 2))).ToString());
-                        sw.WriteLine("C:" + ((50 - six)).ToString() + "," + ((50 - siy)).ToString());
+                        sw.WriteLine("H:" + ((24 - ((default_x - six) + 2))).ToString() + "," + ((18 - ((default_y - siy) + 2))).ToString());
+                        sw.WriteLine("C:" + ((default_x - six)).ToString() + "," + ((default_y - siy)).ToString());
                     }
                     else
                     {
-                        sw.WriteLine("H:" + ((50 - six)).ToString() + "," + ((50 - siy)).ToString());
-                        sw.WriteLine("C:" + ((24 - ((50 - six) + 2))).ToString() + "," + ((18 - ((50 - siy) + 2))).ToString());
+                        sw.WriteLine("H:" + ((default_x - six)).ToString() + "," + ((default_y - siy)).ToString());
+                        sw.WriteLine("C:" + ((24 - ((default_x - six) + 2))).ToString() + "," + ((18 - ((default_y - siy) + 2))).ToString());
                     }
                 }
             }
@@ -2241,12 +2241,12 @@ namespace プロコン_1戦目_altebex
             }
 
             // Once both axes are bounded, the cell that mirrors the player's start through the
-            // centre (six+sax-50) is the enemy's start. For example, 40+62-50=52. Its 5x5
+            // centre (six+sax-default_x) is the enemy's start. For example, 40+62-50=52. Its 5x5
             // neighbourhood is marked clear.
             if (sy && sx)
             {
-                int sax2 = six + sax - 50;
-                int say2 = siy + say - 50;
+                int sax2 = six + sax - default_x;
+                int say2 = siy + say - default_y;
 
                 for (int i1 = sax2 - 2; i1 <= sax2 + 2; i1++)
                 {
