@@ -28,7 +28,7 @@ namespace プロコン_1戦目_altebex
         /// Holds 5 when no direction is pending. Otherwise it holds the direction last looked at
         /// before walking, so walk does not look the same way twice in a row.
         /// </summary>
-        static int warning = 5;//訳の分からん数字
+        static int last_look = 5;//訳の分からん数字
 
         static int sum_item = 0;//合計アイテム数(初期位置から敵とのtheflgが引かれて表示)
 
@@ -1759,9 +1759,9 @@ namespace プロコン_1戦目_altebex
                     }
 
                     // Look before moving unless the previous turn already looked this way.
-                    if (warning == 5 || warning != i)
+                    if (last_look == 5 || last_look != i)
                     {
-                        warning = i;
+                        last_look = i;
                         look(i);
                     }
                 }
@@ -1771,7 +1771,7 @@ namespace プロコン_1戦目_altebex
             {
                 return;
             }
-            warning = 5;
+            last_look = 5;
 
 
             if (i == 2)//上へ進む
@@ -1790,7 +1790,7 @@ namespace プロコン_1戦目_altebex
 
                 Procon2010Client.walkUp();
 
-                warning = 5;
+                last_look = 5;
                 y--;
                 flg = false;
             }
@@ -1809,7 +1809,7 @@ namespace プロコン_1戦目_altebex
 
                 Procon2010Client.walkLeft();
 
-                warning = 5;
+                last_look = 5;
                 x--;
                 flg = false;
 
@@ -1828,7 +1828,7 @@ namespace プロコン_1戦目_altebex
                 }
                 Procon2010Client.walkRight();
 
-                warning = 5;
+                last_look = 5;
                 x++;
                 flg = false;
 
@@ -1848,7 +1848,7 @@ namespace プロコン_1戦目_altebex
 
                 Procon2010Client.walkDown();
 
-                warning = 5;
+                last_look = 5;
                 y++;
                 flg = false;
             }
@@ -2272,7 +2272,7 @@ namespace プロコン_1戦目_altebex
             if (i == 2)
             {
                 value = Procon2010Client.searchUp();
-                warning = 5;
+                last_look = 5;
                 flg = false;
                 for (int i1 = 1, count = 1; i1 < 10; i1++)
                 {
@@ -2286,7 +2286,7 @@ namespace プロコン_1戦目_altebex
             else if (i == 4)
             {
                 value = Procon2010Client.searchLeft();
-                warning = 5;
+                last_look = 5;
                 flg = false;
                 for (int i1 = 1, count = 1; i1 < 10; i1++)
                 {
@@ -2300,7 +2300,7 @@ namespace プロコン_1戦目_altebex
             else if (i == 6)
             {
                 value = Procon2010Client.searchRight();
-                warning = 5;
+                last_look = 5;
                 flg = false;
                 for (int i1 = 1, count = 1; i1 < 10; i1++)
                 {
@@ -2314,7 +2314,7 @@ namespace プロコン_1戦目_altebex
             else if (i == 8)
             {
                 value = Procon2010Client.searchDown();
-                warning = 5;
+                last_look = 5;
                 flg = false;
                 for (int i1 = 1, count = 1; i1 < 10; i1++)
                 {
@@ -2700,7 +2700,7 @@ namespace プロコン_1戦目_altebex
 
             int count = 100;
 
-            int warning = 120;
+            int max = 120;
 
             for (int i = 1; i <= 99; ++i)
             {
@@ -2720,7 +2720,7 @@ namespace プロコン_1戦目_altebex
                 }
             }
 
-            if (count <= warning)
+            if (count <= max)
             {
                 func(count, x, y, target_x, target_y, 0);
                 walk(staroot());//指定位置までの最短経路 
