@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 8 and 9: attack the other player beside or diagonal; fight mode once a look sees it.
+// Attack the other player beside or diagonal; fight mode once a look sees it.
 public class AttackTests
 {
     [Theory]

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Job 7: with no items in sight, explore the field by walking and looking, and never walk into a block.
+// With no items in sight, explore the field by walking and looking, and never walk into a block.
 public class ExploreTests
 {
     [Fact]

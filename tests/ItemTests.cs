@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 6 and the rule it rests on: collect items, leave boxed-in ones.
+// Collect items, leave boxed-in ones.
 public class ItemTests
 {
     [Fact]

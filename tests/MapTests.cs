@@ -9,7 +9,7 @@ public class CornerMatch : Match
     }
 }
 
-// Jobs 3, 4 and 5: keep and show the map, export it, find the walls.
+// Keep and show the map, export it, find the walls.
 public class MapTests : IClassFixture<CornerMatch>
 {
     Match match;

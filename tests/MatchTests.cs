@@ -2,7 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using Xunit;
 
-// Jobs 1 and 2: join a match, play it to the end and stop with the game.
+// Join a match, play it to the end and stop with the game.
 public class MatchTests
 {
     [Fact]
